@@ -100,7 +100,7 @@ public class Example
         {
             return scene;
         }
-        var flipped = Enumerable.Range(0, 3).Where(i => posters[i].flipX);
+        var flipped = Enumerable.Range(0, posters.Length).Where(i => posters[i].flipX);
         return $"{scene} x {player.transform.position.x:0.00} velocity {player.GetComponent<Rigidbody2D>().velocity.x}"
             + $" facing {(player.GetComponent<SpriteRenderer>().flipX ? "left" : "right")}"
             + $" stage {stage.GetComponent<SpriteRenderer>().sprite.name} flipped [{string.Join(",", flipped)}]"
