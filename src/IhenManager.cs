@@ -23,7 +23,7 @@ public class IhenManager : MonoBehaviour
     {
         // Passing x 35 means walking on, which is correct only with no anomaly. The 70-unit shift
         // moves both player objects back so the corridor loops.
-        if(_playerObject[0].transform.position.x > 35 && stage < 9)
+        if(_playerObject[0].transform.position.x > 35 && (stage < 9 || isAnomary))
         {
             _playerObject[0].transform.Translate(-70, 0, transform.position.z);
             _playerObject[1].transform.Translate(-70, 0, transform.position.z);

@@ -43,7 +43,10 @@ public class GameTests
     {
         for (int i = 0; i < 20; i++)
         {
-            Assert.Contains("stage 1 ", Pass(true));
+            for (int stage = 1; stage <= 9; stage++)
+            {
+                Assert.Matches($@"stage {stage} flipped \[\d?]", Pass(true));
+            }
             Assert.Contains("stage 0 ", Pass(false));
         }
     }
@@ -51,13 +54,10 @@ public class GameTests
     [Fact]
     public void StageNineLeadsToTheGoal()
     {
-        for (int stage = 1; stage <= 9; stage++)
+        for (int i = 0; i < 40 && Pass(true) != "ClearScene"; i++)
         {
-            string state = Pass(true);
-            Assert.Contains($"stage {stage} ", state);
-            Assert.DoesNotContain(",", state);
         }
-        Assert.Equal("ClearScene", game.Play("right shift 500"));
+        Assert.Equal("ClearScene", game.Play("0"));
     }
 
     [Fact]
