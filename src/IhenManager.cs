@@ -9,7 +9,7 @@ public class IhenManager : MonoBehaviour
     int rand;
     int stage;
 
-    bool isAnomary;
+    bool isAnomaly;
 
     // Start is called before the first frame update
     void Start()
@@ -23,15 +23,15 @@ public class IhenManager : MonoBehaviour
     {
         // Passing x 35 means walking on, which is correct only with no anomaly. The 70-unit shift
         // moves both player objects back so the corridor loops.
-        if(_playerObject[0].transform.position.x > 35 && (stage < 9 || isAnomary))
+        if(_playerObject[0].transform.position.x > 35 && (stage < 9 || isAnomaly))
         {
             _playerObject[0].transform.Translate(-70, 0, transform.position.z);
             _playerObject[1].transform.Translate(-70, 0, transform.position.z);
-            if (!isAnomary && stage < 10)
+            if (!isAnomaly && stage < 10)
             {
                 stage++;
             }
-            else if(isAnomary)
+            else if(isAnomaly)
             {
                 stage = 0;
             }
@@ -44,11 +44,11 @@ public class IhenManager : MonoBehaviour
         {
             _playerObject[0].transform.Translate(70, 0, transform.position.z);
             _playerObject[1].transform.Translate(70, 0, transform.position.z);
-            if (isAnomary && stage < 10)
+            if (isAnomaly && stage < 10)
             {
                 stage++;
             }
-            else if(!isAnomary)
+            else if(!isAnomaly)
             {
                 stage = 0;
             }
@@ -61,16 +61,16 @@ public class IhenManager : MonoBehaviour
     {
         if(Random.Range(0,2)== 0)
         {
-            isAnomary = true;
+            isAnomaly = true;
         }
         else
         {
-            isAnomary = false;
+            isAnomaly = false;
         }
 
         // Unflip the previous poster first, so at most one poster is flipped at a time.
         poster[rand].flipX = false;
-        if (isAnomary)
+        if (isAnomaly)
         {
             rand = Random.Range(0, poster.Length);
             poster[rand].flipX = true;
